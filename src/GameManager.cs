@@ -11,7 +11,8 @@ public enum e_GameState {
 	Pause,
 	MovingTrailer,
 	LevelFail,
-	LevelComplete
+	LevelComplete,
+	Tutorial
 }
 
 /// <summary>

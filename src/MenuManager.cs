@@ -208,4 +208,12 @@ public class MenuManager : MonoBehaviour {
     public void onDailyBonusClaim()
     {
     }
+
+    /// <summary>
+    /// Adds to the saved coins, e.g. the 200 that the menu's reward video gives.
+    /// </summary>
+    public static void AddCoins(int _coins)
+    {
+        PlayerPrefs.SetInt(StaticVariables.sv_iprefMoneyEarned, PlayerPrefs.GetInt(StaticVariables.sv_iprefMoneyEarned) + _coins);
+    }
 }

@@ -37,7 +37,7 @@ public class SoundManager : MonoBehaviour
     void Start()
     {
         // The menu manager wins over GameManager; with neither set, no music starts.
-        if (MenuManager_New.staticscript != null)
+        if (MenuManager.staticscript != null)
         {
             MenuMusic();
         }

@@ -26,7 +26,7 @@ public class UIInputHandler : MonoBehaviour
 
 			AdManager.instance.ShowRewardVideoWithCallback (delegate (bool result) {
 				if (result) {
-					MenuManager_New.AddCoins (200);
+					MenuManager.AddCoins (200);
 				}
 			});
 
@@ -50,7 +50,7 @@ public class UIInputHandler : MonoBehaviour
 		case "MenuHome":
 			if (StaticVariables.enum_MenuState == e_MenuState.Settings)
 			{
-				MenuManager_New.staticscript.SettingsOut();
+				MenuManager.staticscript.SettingsOut();
 			}
 			else if (StaticVariables.enum_MenuState == e_MenuState.Store)
 			{

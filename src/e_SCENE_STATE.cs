@@ -1,0 +1,3 @@
+public enum e_SCENE_STATE {
+	LevelSelection
+}
