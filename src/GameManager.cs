@@ -306,7 +306,7 @@ public class GameManager : MonoBehaviour {
 			// Stars depend on the share of time left. For example, 20s left of 60s is 33%, which
 			// gives 2 stars. 10% or less gives 1 star, and over 60% gives 3.
 			if ((int)((mf_remainingTime / mf_timeSetInitial) * 100) <= 10) {
-				UIHandler.staticscript.LevelCompleteUI (4);
+				UIHandler.staticscript.LevelCompleteUI (1);
 				StarCheck (1);
 			} else if ((int)((mf_remainingTime / mf_timeSetInitial) * 100) > 10
 			           && (int)((mf_remainingTime / mf_timeSetInitial) * 100) <= 60) {
@@ -357,6 +357,7 @@ public class GameManager : MonoBehaviour {
 		}
 		Debug.Log ("pre game fail");
 		PreLevelFailUI ();
+		StartCoroutine ("ClosePrefailPopUpAutomatic");
 		// The fail sound plays only while the "UnlockResumes" key is absent.
 		if (!PlayerPrefs.HasKey ("UnlockResumes")) {
 			SoundManager.staticscript.LevelFail ();
@@ -390,6 +391,7 @@ public class GameManager : MonoBehaviour {
 	public void LevelFail()
 	{
 		Debug.LogError ("Show level fail");
+		StopCountCoroutine ();
 		SoundManager.staticscript.StopIngameSound ();
 		StaticVariables.enum_GameState = e_GameState.LevelFail;
 		UIHandler.staticscript.LevelFailUI ();
@@ -400,10 +402,12 @@ public class GameManager : MonoBehaviour {
 
 	public void Resume()
 	{
+		StaticVariables.enum_GameState = e_GameState.Gameplay;
 	}
 
 	public void Pause()
 	{
+		StaticVariables.enum_GameState = e_GameState.Pause;
 	}
 
 	void DeductionOfTime()
@@ -483,6 +487,7 @@ public class GameManager : MonoBehaviour {
 	{
 		Debug.Log ("prelevefailui off");
 
+		StopCountCoroutine ();
 		mg_preLevelFailUI.SetActive (false);
 	}
 

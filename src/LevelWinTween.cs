@@ -74,6 +74,7 @@ public class LevelWinTween : MonoBehaviour {
 
 	public void Fade(float _fromvalue, float _toValue)
 	{
+		iTween.ValueTo(this.gameObject, iTween.Hash("from", _fromvalue, "to", _toValue, "time", 0.35f, "delay", 0.12f, "onupdatetarget", this.gameObject, "onupdate", "FadeValue", "easeType", iTween.EaseType.linear));
 	}
 
 	/// <summary>

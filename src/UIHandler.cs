@@ -60,7 +60,7 @@ public class UIHandler : MonoBehaviour
 
 		CameraTouchMovementControl.Instance.LevelFailRoateCam = true;
         // Reward is 500 plus a per-level amount that grows with the star count, e.g. level 4 with
-        // 2 stars gives 500 + 275 * 4 = 1600. Any other star value keeps the previous _cashValue.
+        // 2 stars gives 500 + 275 * 4 = 1600.
         if (_starValue == 1)
         {
 			_cashValue = (int)(500f + 125f * StaticVariables.sv_ilevelSelected);
@@ -78,6 +78,7 @@ public class UIHandler : MonoBehaviour
 		// if the screen is left early.
 		PlayerPrefs.SetInt (StaticVariables.sv_iprefMoneyEarned, PlayerPrefs.GetInt (StaticVariables.sv_iprefMoneyEarned) + _cashValue);
         CashTextTween(_cashValue);
+		StartCoroutine (LevelWinDelay (_starValue, 0.5f));
     }
 
     public void LevelFailUI()
@@ -86,6 +87,7 @@ public class UIHandler : MonoBehaviour
         mg_levelFailUI.SetActive(true);
 
 		CameraTouchMovementControl.Instance.LevelFailRoateCam = true;
+		StartCoroutine (LevelFailDelay (0.5f));
     }
 
     public void PauseUI()

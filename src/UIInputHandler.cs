@@ -141,12 +141,14 @@ public class UIInputHandler : MonoBehaviour
 
 		case "Resume":
 			PlayerManager.staticscript.StartCar();
+			GameManager.staticscript.Resume();
 			UIHandler.staticscript.ResumeUI();
 			break;
 
 		case "Pause":
 			Debug.Log ("Pause click");
 			PlayerManager.staticscript.StopCar();
+			GameManager.staticscript.Pause();
 			UIHandler.staticscript.PauseUI();
 			break;
 
