@@ -425,7 +425,7 @@ public class GameManager : MonoBehaviour {
 		else
 		{
 			float m = Mathf.Floor(mf_remainingTime / 60);
-			float s = mf_remainingTime % 60;
+			float s = Mathf.Floor(mf_remainingTime % 60);
 			// Minutes and seconds. For example, 75.4s shows as "1:15".
 			mtext_timer.text = string.Format("{0:0}:{1:00}", m, s);;
 		}

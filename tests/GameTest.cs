@@ -41,12 +41,37 @@ public abstract class GameTest : IDisposable
 
     protected static GameObject Obj(string name) { return GameObject.Find(name); }
 
-    /// <summary>Menu to the game through car and level selection, with the tutorial already done.</summary>
-    protected static string ToLevel()
+    /// <summary>Runs frames until that scene is loaded.</summary>
+    protected static void Until(string scene)
     {
-        PlayerPrefs.SetInt(StaticVariables.sv_ipreftutorial, 1);
-        return Run("UIInputHandler.InputRecieved Play", "wait 3", "UIInputHandler.InputRecieved CarSelect", "wait 3",
-            "UIInputHandler.InputRecieved LevelSelect", "wait 3");
+        Capture(() => { for (int i = 0; i < 500 && Scene != scene; i++) Engine.Frame(); });
+        Assert.Equal(scene, Scene);
+    }
+
+    /// <summary>Menu, car selection and level selection to the game with car 1; the level is the
+    /// LevelSelect button's (0) or a level card's. Returns once play has begun.</summary>
+    protected static string Play(int level = 0, bool tutorialDone = true)
+    {
+        if (tutorialDone) PlayerPrefs.SetInt(StaticVariables.sv_ipreftutorial, 1);
+        string output = Run("UIInputHandler.InputRecieved Play");
+        Until("CarSelection");
+        output += Run("UIInputHandler.InputRecieved CarSelect");
+        Until("LevelSelection");
+        output += Run("wait 1", level == 0 ? "UIInputHandler.InputRecieved LevelSelect" : "LevelSelectionNew.SelectLevel " + level);
+        Until("Game_Theme_1");
+        return output + Run(tutorialDone ? "wait 3.1" : "wait 0.1");
+    }
+
+    /// <summary>Crosses the three path markers and parks.</summary>
+    protected static string Park() { return Run("enter 1", "enter 2", "enter 3", "enter Parking", "wait 2"); }
+
+    protected static string Text(string name) { return Obj(name).GetComponent<UnityEngine.UI.Text>().text; }
+
+    protected static int Count(string output, string line)
+    {
+        int count = 0;
+        foreach (string l in output.Split('\n')) if (l.Trim() == line) count++;
+        return count;
     }
 
     public void Dispose()

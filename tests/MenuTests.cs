@@ -20,4 +20,27 @@ public class MenuTests : GameTest
         Assert.Equal(-500f, ((RectTransform)Obj("MoreGamesSideBtn").transform).anchoredPosition.x);
         Assert.True(Obj("PlayBtn").GetComponent<PingPong>().enabled);
     }
+
+    [Fact]
+    public void SavedProgressIsKeptWhenTheMenuOpensAgain()
+    {
+        PlayerPrefs.SetInt(StaticVariables.sv_iprefLevels, 7);
+        PlayerPrefs.SetInt(StaticVariables.sv_iprefMoneyEarned, 300);
+
+        Run("UIInputHandler.InputRecieved CarBack");
+        Until("MenuScene");
+
+        Assert.Equal(7, PlayerPrefs.GetInt(StaticVariables.sv_iprefLevels));
+        Assert.Equal(300, Coins);
+    }
+
+    [Fact]
+    public void Video200AddsCoinsAndRateUsAndMoreGamesReachTheAdServices()
+    {
+        string output = Run("UIInputHandler.InputRecieved Video200", "UIInputHandler.InputRecieved RateUs", "UIInputHandler.InputRecieved MoreGames");
+
+        Assert.Equal(200, Coins);
+        Assert.Contains("[ads] rate popup", output);
+        Assert.Contains("[ads] more games", output);
+    }
 }

@@ -255,7 +255,7 @@ namespace UnityEngine
 
             foreach (AsyncOperation op in s_asyncLoads.ToArray())
             {
-                op.progress = Math.Min(0.9f, op.progress + 0.45f);
+                op.progress = Math.Min(0.9f, op.progress + 0.1f);
                 if (op.progress >= 0.9f && op.allowSceneActivation) { s_asyncLoads.Remove(op); op.progress = 1f; s_pendingScene = op.m_scene; }
             }
             s_keysDown.Clear();
