@@ -141,7 +141,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void StarsFollowTheTimeLeft()
+    public void StarsFollowTheTimeLeftAndTheBestRatingIsKept()
     {
         PlayerPrefs.SetInt(StaticVariables.sv_iprefLevels, 5);
         Play(5);

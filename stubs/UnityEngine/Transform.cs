@@ -33,8 +33,6 @@ namespace UnityEngine
 
         internal Transform[] Children() { return m_children.ToArray(); }
 
-        public int childCount { get { return m_children.Count; } }
-
         public Transform GetChild(int index) { return m_children[index]; }
 
         public Transform root { get { return m_parent == null ? this : m_parent.root; } }
