@@ -111,7 +111,6 @@ public static class Scenes
         title.mg_reverse = Img("TitleReverse", title.transform, 0f).gameObject;
         title.mg_RP = Img("TitleRP", title.transform, 0f).gameObject;
         title.mg_parking = Img("TitleParking", title.transform, 0f).gameObject;
-        title.mg_carGame = Img("TitleCarGame", title.transform).gameObject;
 
         GameObject menuUI = UI("MenuUI", canvas, false);
         MenuPopUpEffects popUps = menuUI.AddComponent<MenuPopUpEffects>();
