@@ -21,7 +21,7 @@ namespace UnityEngine
         static readonly List<KeyValuePair<string, Action>> s_scenes = new List<KeyValuePair<string, Action>>();
         static readonly Dictionary<string, GameObject> s_prefabs = new Dictionary<string, GameObject>();
         static readonly List<AsyncOperation> s_asyncLoads = new List<AsyncOperation>();
-        static readonly Dictionary<string, MethodInfo[]> s_methods = new Dictionary<string, MethodInfo[]>();
+        static readonly Dictionary<(Type, string), MethodInfo[]> s_methods = new Dictionary<(Type, string), MethodInfo[]>();
         static HashSet<Tuple<Collider, Collider>> s_contacts = new HashSet<Tuple<Collider, Collider>>();
         static HashSet<KeyCode> s_keysQueued = new HashSet<KeyCode>(), s_keysDown = new HashSet<KeyCode>();
         static int s_building;
@@ -89,7 +89,7 @@ namespace UnityEngine
         static void WakeBehaviour(MonoBehaviour mb)
         {
             if (!Object.Alive(mb) || !mb.gameObject.activeInHierarchy) return;
-            if (!mb.m_awoken) { mb.m_awoken = true; Call(mb, "Awake", null, false); }
+            if (!mb.m_awoken) { mb.m_awoken = true; Call(mb, "Awake", null); }
             if (mb.enabled && !mb.m_onEnabled && Object.Alive(mb) && mb.gameObject.activeInHierarchy) EnableBehaviour(mb);
         }
 
@@ -97,14 +97,14 @@ namespace UnityEngine
         {
             if (mb.m_onEnabled) return;
             mb.m_onEnabled = true;
-            Call(mb, "OnEnable", null, false);
+            Call(mb, "OnEnable", null);
         }
 
         internal static void DisableBehaviour(MonoBehaviour mb)
         {
             if (!mb.m_onEnabled) return;
             mb.m_onEnabled = false;
-            Call(mb, "OnDisable", null, false);
+            Call(mb, "OnDisable", null);
         }
 
         /// <summary>The object has just left the active hierarchy: OnDisable, and its coroutines stop.</summary>
@@ -141,7 +141,7 @@ namespace UnityEngine
         /// <summary>Calls a method by name on a script, public or private, as the engine sends its
         /// messages. The value is converted to the parameter type. An exception is logged, as the
         /// engine does, and play goes on.</summary>
-        internal static object Call(MonoBehaviour mb, string name, object value, bool convert)
+        internal static object Call(MonoBehaviour mb, string name, object value)
         {
             MethodInfo[] methods = Methods(mb.GetType(), name);
             MethodInfo m = methods.FirstOrDefault(x => x.GetParameters().Length == (value == null ? 0 : 1))
@@ -154,7 +154,7 @@ namespace UnityEngine
 
         static MethodInfo[] Methods(Type type, string name)
         {
-            string key = type.FullName + ":" + name;
+            var key = (type, name);
             MethodInfo[] found;
             if (s_methods.TryGetValue(key, out found)) return found;
             List<MethodInfo> list = new List<MethodInfo>();
@@ -230,19 +230,19 @@ namespace UnityEngine
                     if (Object.Alive(mb) && mb.m_onEnabled && !mb.m_started && mb.gameObject.activeInHierarchy)
                     {
                         mb.m_started = true; started = true;
-                        Call(mb, "Start", null, false);
+                        Call(mb, "Start", null);
                     }
             } while (started);
 
             foreach (MonoBehaviour mb in s_behaviours.ToArray())
                 if (Object.Alive(mb) && mb.m_onEnabled && mb.m_started && mb.gameObject.activeInHierarchy)
-                    Call(mb, "Update", null, false);
+                    Call(mb, "Update", null);
 
             foreach (var inv in s_invokes.ToArray())
             {
                 if (inv.Value.Value > s_time + 1e-6) continue;
                 s_invokes.Remove(inv);
-                if (Object.Alive(inv.Key)) Call(inv.Key, inv.Value.Key, null, false);
+                if (Object.Alive(inv.Key)) Call(inv.Key, inv.Value.Key, null);
             }
 
             foreach (Coroutine c in s_routines.ToArray())
@@ -332,7 +332,7 @@ namespace UnityEngine
         static void Send(GameObject go, string message, object arg)
         {
             foreach (Component c in go.m_components.ToArray())
-                if (c is MonoBehaviour mb && Object.Alive(mb) && go.activeInHierarchy) Call(mb, message, arg, false);
+                if (c is MonoBehaviour mb && Object.Alive(mb) && go.activeInHierarchy) Call(mb, message, arg);
         }
 
         /// <summary>The body drives into the trigger: it moves to the trigger's place and enters it anew.</summary>

@@ -100,7 +100,7 @@ namespace UnityEngine
         public void SendMessage(string methodName, object value = null)
         {
             foreach (Component c in m_components.ToArray())
-                if (c is MonoBehaviour mb && Alive(mb)) Engine.Call(mb, methodName, value, true);
+                if (c is MonoBehaviour mb && Alive(mb)) Engine.Call(mb, methodName, value);
         }
     }
 }

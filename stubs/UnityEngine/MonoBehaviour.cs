@@ -13,7 +13,7 @@ namespace UnityEngine
         /// <summary>Starts the IEnumerator method of that name; StopCoroutine(name) stops such runs.</summary>
         public Coroutine StartCoroutine(string methodName)
         {
-            IEnumerator routine = Engine.Call(this, methodName, null, false) as IEnumerator;
+            IEnumerator routine = Engine.Call(this, methodName, null) as IEnumerator;
             return routine == null ? null : Engine.StartRoutine(this, routine, methodName);
         }
 
