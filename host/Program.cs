@@ -1,6 +1,6 @@
 // The engine player's part: starts the game in MenuScene with the ad services kept across scenes,
 // then reads one command a line from standard input (see README) and turns it into taps, game
-// time, contacts and key presses.
+// time, contacts, swipes and key presses.
 using System;
 using System.Globalization;
 using System.Linq;
@@ -38,6 +38,7 @@ public static class Host
         if (word == "wait" && float.TryParse(rest, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds)) Engine.Wait(seconds);
         else if (word == "enter" || word == "hit") Contact(word, rest);
         else if (word == "key" && Enum.TryParse(rest, out key)) { Engine.PressKey(key); Engine.Frame(); }
+        else if (word == "swipe" && (rest == "left" || rest == "right")) Swipe(rest == "left" ? -50f : 50f);
         else if (word == "show") Show();
         else if (word.Contains(".")) Tap(word, rest.Length == 0 ? new string[0] : rest.Split(' ', StringSplitOptions.RemoveEmptyEntries));
         else Console.WriteLine("unknown command: " + line);
@@ -51,6 +52,12 @@ public static class Host
         else if (target == null) Console.WriteLine("no active object named " + name);
         else if (word == "enter") Engine.Enter(car, target);
         else Engine.Hit(car, target);
+    }
+
+    /// <summary>A press in the screen's middle, a drag of 200 pixels over four frames, then a release.</summary>
+    static void Swipe(float step)
+    {
+        for (int i = 0; i <= 5; i++) { Engine.Pointer(new Vector3(640f + step * Math.Min(i, 4), 360f, 0f), i < 5); Engine.Frame(); }
     }
 
     static void Show()

@@ -36,6 +36,28 @@ public class LevelSelectionTests : GameTest
     }
 
     [Fact]
+    public void ASwipeMovesTheShownLevelWithinItsBoundsAndTheMedalFollows()
+    {
+        PlayerPrefs.SetInt(StaticVariables._levelStarsData + "4", 2);
+        PlayerPrefs.SetInt(StaticVariables._levelStarsData + "3", 3);
+        ToLevelSelection(4);
+        Run("wait 3", "swipe right", "wait 1.5");
+        Assert.Equal(2, SwipeControl.mee.currentValue);
+        Assert.Equal("Gold", Obj("Badge").GetComponent<Image>().sprite.name);
+
+        Run("swipe left", "wait 1.5", "swipe left", "wait 1.5", "UIInputHandler.InputRecieved LevelSelect", "wait 2");
+        Assert.Equal(4, SwipeControl.mee.currentValue);
+        Assert.Equal(0f, Obj("Badge").transform.localScale.x);
+        Assert.Equal("LevelSelection", Scene);
+
+        for (int i = 0; i < 5; i++) Run("swipe right");
+        Assert.Equal(0, SwipeControl.mee.currentValue);
+        Run("UIInputHandler.InputRecieved LevelSelect");
+        Until("Game_Theme_1");
+        Assert.Equal(1, StaticVariables.sv_ilevelSelected);
+    }
+
+    [Fact]
     public void StoreButtonsFollowThePurchaseStateAndTheStoreOpensAndCloses()
     {
         AdManager.LevelsUnlocked = 1;

@@ -24,6 +24,9 @@ namespace UnityEngine
         static readonly Dictionary<(Type, string), MethodInfo[]> s_methods = new Dictionary<(Type, string), MethodInfo[]>();
         static HashSet<Tuple<Collider, Collider>> s_contacts = new HashSet<Tuple<Collider, Collider>>();
         static HashSet<KeyCode> s_keysQueued = new HashSet<KeyCode>(), s_keysDown = new HashSet<KeyCode>();
+        static bool s_mouseHeld, s_mouseWasHeld;
+        internal static bool MouseDown, MouseUp;
+        internal static Vector3 MousePosition;
         static int s_building;
         static string s_pendingScene;
 
@@ -41,6 +44,7 @@ namespace UnityEngine
             s_objects.Clear(); s_behaviours.Clear(); s_routines.Clear(); s_invokes.Clear();
             s_scenes.Clear(); s_prefabs.Clear(); s_asyncLoads.Clear(); s_contacts.Clear();
             s_keysQueued.Clear(); s_keysDown.Clear();
+            s_mouseHeld = s_mouseWasHeld = MouseDown = MouseUp = false; MousePosition = Vector3.zero;
             s_pendingScene = null; s_building = 0; s_frame = 0; s_time = 0; s_deltaTime = 0; s_timeScale = 1f;
             SceneName = null; SceneIndex = -1;
             RenderSettings.skybox = null; RenderSettings.ambientSkyColor = new Color(0, 0, 0, 0);
@@ -220,6 +224,7 @@ namespace UnityEngine
             s_time += s_deltaTime;
             s_keysDown = s_keysQueued;
             s_keysQueued = new HashSet<KeyCode>();
+            MouseDown = s_mouseHeld && !s_mouseWasHeld; MouseUp = !s_mouseHeld && s_mouseWasHeld; s_mouseWasHeld = s_mouseHeld;
 
             StepPhysics();
             bool started;
@@ -272,6 +277,9 @@ namespace UnityEngine
         public static void PressKey(KeyCode key) { s_keysQueued.Add(key); }
 
         internal static bool KeyDown(KeyCode key) { return s_keysDown.Contains(key); }
+
+        /// <summary>Where the pointer is and whether its button (or the first touch) is held, from the next frame on.</summary>
+        public static void Pointer(Vector3 position, bool held) { MousePosition = position; s_mouseHeld = held; }
 
         // ---- scenes ----
 

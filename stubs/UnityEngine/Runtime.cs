@@ -26,6 +26,10 @@ namespace UnityEngine
     {
         /// <summary>True in the frame in which the host pressed the key.</summary>
         public static bool GetKeyDown(KeyCode key) { return Engine.KeyDown(key); }
+        /// <summary>Button 0 is the mouse's left button or the first touch; the host moves it.</summary>
+        public static bool GetMouseButtonDown(int button) { return button == 0 && Engine.MouseDown; }
+        public static bool GetMouseButtonUp(int button) { return button == 0 && Engine.MouseUp; }
+        public static Vector3 mousePosition { get { return Engine.MousePosition; } }
     }
 
     public static class Application
