@@ -21,9 +21,9 @@ public class ArrowPanelAnimation : MonoBehaviour {
 				// scrolls in this branch.
 				offset *= -1;
 			}
-			// The offset is written to materials[indexValue], but the axis that is kept is read
-			// from material (the first material).
-			GetComponent<Renderer> ().materials [indexValue].mainTextureOffset = new Vector2 (GetComponent<Renderer> ().material.mainTextureOffset.x, offset);
+			// The offset is written to materials[indexValue], and the axis that is kept is read
+			// from the same material.
+			GetComponent<Renderer> ().materials [indexValue].mainTextureOffset = new Vector2 (GetComponent<Renderer> ().materials [indexValue].mainTextureOffset.x, offset);
 			if (offset >= 10 || offset <= -10) {
 				offset = 0;
 			}
@@ -32,7 +32,7 @@ public class ArrowPanelAnimation : MonoBehaviour {
 			{
 				offset *= -1;
 			}
-			GetComponent<Renderer>().materials[indexValue].mainTextureOffset = new Vector2(offset, GetComponent<Renderer>().material.mainTextureOffset.y);
+			GetComponent<Renderer>().materials[indexValue].mainTextureOffset = new Vector2(offset, GetComponent<Renderer>().materials[indexValue].mainTextureOffset.y);
 			if (offset >= 10 || offset <= -10) {
 				offset = 0;
 			}

@@ -499,7 +499,7 @@ public class GameManager : MonoBehaviour {
 		if (SavePointHandler._instance.LastSavePointTransform == null) {
 			Application.LoadLevel (Application.loadedLevel);
 		}
-		else if (SavePointHandler._instance.LastSavePointTransformTrailer == null) {
+		else {
 			
 			RCCCUrrentCar.repairNow = true;
 			// A huge handbrake, zero velocity and no gravity pin the car at the checkpoint.

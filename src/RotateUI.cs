@@ -37,17 +37,17 @@ public class RotateUI : MonoBehaviour
         switch (str_axis)
         {
             case "x":
-                // Starts from the matching quaternion component of the rotation; the update
-                // callback is found by its string name.
-                iTween.ValueTo(mRect_this.gameObject, iTween.Hash("from", mRect_this.rotation.x, "to", _rotatePosi, "time", animationTime, "delay", animationDelay, "onupdatetarget", this.gameObject, "onupdate", "RotateCanvasElement", "loopType", looptypeRotation, "easeType", easeTypeRotate));
+                // Starts from the matching Euler angle of the rotation; the update callback is
+                // found by its string name.
+                iTween.ValueTo(mRect_this.gameObject, iTween.Hash("from", mRect_this.rotation.eulerAngles.x, "to", _rotatePosi, "time", animationTime, "delay", animationDelay, "onupdatetarget", this.gameObject, "onupdate", "RotateCanvasElement", "loopType", looptypeRotation, "easeType", easeTypeRotate));
                 break;
 
             case "y":
-                iTween.ValueTo(mRect_this.gameObject, iTween.Hash("from", mRect_this.rotation.y, "to", _rotatePosi, "time", animationTime, "delay", animationDelay, "onupdatetarget", this.gameObject, "onupdate", "RotateCanvasElement", "loopType", looptypeRotation, "easeType", easeTypeRotate));
+                iTween.ValueTo(mRect_this.gameObject, iTween.Hash("from", mRect_this.rotation.eulerAngles.y, "to", _rotatePosi, "time", animationTime, "delay", animationDelay, "onupdatetarget", this.gameObject, "onupdate", "RotateCanvasElement", "loopType", looptypeRotation, "easeType", easeTypeRotate));
                 break;
 
             case "z":
-                iTween.ValueTo(mRect_this.gameObject, iTween.Hash("from", mRect_this.rotation.z, "to", _rotatePosi, "time", animationTime, "delay", animationDelay, "onupdatetarget", this.gameObject, "onupdate", "RotateCanvasElement", "loopType", looptypeRotation, "easeType", easeTypeRotate));
+                iTween.ValueTo(mRect_this.gameObject, iTween.Hash("from", mRect_this.rotation.eulerAngles.z, "to", _rotatePosi, "time", animationTime, "delay", animationDelay, "onupdatetarget", this.gameObject, "onupdate", "RotateCanvasElement", "loopType", looptypeRotation, "easeType", easeTypeRotate));
              
                 break;
 
@@ -56,11 +56,11 @@ public class RotateUI : MonoBehaviour
 	}
 
     /// <summary>
-    /// Every axis case ends here, and the value is applied as an x-axis Euler angle.
+    /// Every axis case ends here, and the value is applied as an Euler angle about str_axis.
     /// </summary>
     public void RotateCanvasElement(float rotation)
     {
 		Debug.Log ("Hello Rotate");
-        mRect_this.rotation = Quaternion.Euler(rotation , 0, 0);
+        mRect_this.rotation = Quaternion.Euler(str_axis == "x" ? rotation : 0, str_axis == "y" ? rotation : 0, str_axis == "z" ? rotation : 0);
     }
 }

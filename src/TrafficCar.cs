@@ -19,7 +19,7 @@ public class TrafficCar : MonoBehaviour
             if(this.transform.localEulerAngles.y >= 90)
             {
                 Debug.Log("Car triggered toqqqqqqqqqqqqqqqq :" + col.gameObject.name + " angle11111111111 :" + this.transform.localRotation.y);
-                this.transform.rotation = Quaternion.Euler(this.transform.localRotation.x, -90, this.transform.localRotation.z);
+                this.transform.rotation = Quaternion.Euler(this.transform.localEulerAngles.x, -90, this.transform.localEulerAngles.z);
             }
         }
 
@@ -30,7 +30,7 @@ public class TrafficCar : MonoBehaviour
             if (this.transform.localEulerAngles.y >= -90)
             {
                 Debug.Log("Car triggered toqqqqqqqqqqqqqqqq :" + col.gameObject.name + " angle11111111111 :" + this.transform.localRotation.y);
-                this.transform.rotation = Quaternion.Euler(this.transform.localRotation.x, 90, this.transform.localRotation.z);
+                this.transform.rotation = Quaternion.Euler(this.transform.localEulerAngles.x, 90, this.transform.localEulerAngles.z);
             }
         }
 

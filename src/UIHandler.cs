@@ -188,9 +188,9 @@ public class UIHandler : MonoBehaviour
 
 	}
 
-	void ShowCashText (int _value)
+	void ShowCashText (float _value)
 	{
-		mtext_cashEarned.text = _value.ToString ();
+		mtext_cashEarned.text = ((int)_value).ToString ();
 		mtext_playerMoney.text = PlayerPrefs.GetInt (StaticVariables.sv_iprefMoneyEarned).ToString();
 
 		totalScoreTxt.text = PlayerPrefs.GetInt (StaticVariables.sv_iprefMoneyEarned).ToString ();
@@ -199,9 +199,8 @@ public class UIHandler : MonoBehaviour
 		Debug.LogError ("cash value__" + _cashValue);
 
 
-		// Runs on every tween update, so the ad actions can be called many times during one
-		// count-up.
-		if (AdManager.instance)
+		// Runs on every tween update; the ad actions run once, when the count-up reaches the reward.
+		if (AdManager.instance && _value == _cashValue)
 			AdManager.instance.RunActions(AdManager.PageType.LC, StaticVariables.sv_ilevelSelected, PlayerPrefs.GetInt (StaticVariables.sv_iprefMoneyEarned));
 	}
 

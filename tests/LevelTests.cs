@@ -121,6 +121,7 @@ public class LevelTests : GameTest
         Assert.True(Obj("LevelCompleteUI").activeSelf);
         Assert.Contains("[sound] InGameMusic stops", output);
         Assert.Contains("[sound] LevelWinSound plays", output);
+        Assert.Equal(1, Count(output, "[ads] LC ad for level 1"));
         Assert.Equal(0.75f, Obj("LevelCompleteUI").GetComponent<Image>().color.a, 2);
         Assert.False(Find<RCC_CarControllerV3>().canControl);
     }

@@ -92,6 +92,10 @@ public class SceneryTests : GameTest
         Play();
         Run("RotateUI.SetRotateValue 1 0 90 x", "wait 1.1");
         Assert.Equal(90f, Obj("DirectionArrow").transform.rotation.eulerAngles.x, 0);
+        Run("RotateUI.SetRotateValue 1 0 30 x", "wait 0.5");
+        Assert.InRange(Obj("DirectionArrow").transform.rotation.eulerAngles.x, 55f, 65f);
+        Run("wait 0.6", "RotateUI.SetRotateValue 1 0 45 z", "wait 1.1");
+        Assert.Equal(new Vector3(0, 0, 45).ToString(), Obj("DirectionArrow").transform.rotation.eulerAngles.ToString());
 
         Run("TutorialHandler.FuelInstruction");
         Assert.Equal("When your fuel is low Drive to the nearest Gas Station.", Text("Instructions"));

@@ -143,8 +143,8 @@ namespace UnityEngine
         }
 
         /// <summary>Calls a method by name on a script, public or private, as the engine sends its
-        /// messages. The value is converted to the parameter type. An exception is logged, as the
-        /// engine does, and play goes on.</summary>
+        /// messages. A value of another type than the parameter's is not converted: the call fails.
+        /// An exception or a failed call is logged, as the engine does, and play goes on.</summary>
         internal static object Call(MonoBehaviour mb, string name, object value)
         {
             MethodInfo[] methods = Methods(mb.GetType(), name);
@@ -154,6 +154,7 @@ namespace UnityEngine
             object[] args = m.GetParameters().Length == 0 ? new object[0] : new[] { Convert(value, m.GetParameters()[0].ParameterType) };
             try { return m.Invoke(mb, args); }
             catch (TargetInvocationException e) { LogException(e.InnerException, mb.GetType().Name + "." + name); return null; }
+            catch (ArgumentException e) { LogException(e, mb.GetType().Name + "." + name); return null; }
         }
 
         static MethodInfo[] Methods(Type type, string name)
@@ -172,8 +173,7 @@ namespace UnityEngine
             if (value == null || type.IsInstanceOfType(value)) return value;
             if (value is Vector3 v3 && type == typeof(Vector2)) return (Vector2)v3;
             if (value is Vector2 v2 && type == typeof(Vector3)) return (Vector3)v2;
-            if (type == typeof(int)) return (int)Math.Round(System.Convert.ToDouble(value));
-            return System.Convert.ChangeType(value, type);
+            return value;
         }
 
         internal static void LogException(Exception e, string where)
