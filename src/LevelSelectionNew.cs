@@ -117,7 +117,7 @@ public class LevelSelectionNew : MonoBehaviour {
             SoundManager.staticscript.NextLevelSetClick();
             // Must stay equal to the tween target so Previous/Next keep counting from the real
             // page.
-            lvlIndex-= 1280;
+            lvlIndex-= nextSetVal;
 
             iTween.MoveTo(LevelsParent, iTween.Hash("x", lvlIndex, "y", 0, "time", 0.2f,
                                              "islocal", true, "easetype", iTween.EaseType.linear));
@@ -134,7 +134,7 @@ public class LevelSelectionNew : MonoBehaviour {
         else
         {
             SoundManager.staticscript.NextLevelSetClick();
-            lvlIndex+= 1280;
+            lvlIndex+= nextSetVal;
 
             iTween.MoveTo(LevelsParent, iTween.Hash("x", lvlIndex, "y", 0, "time", 0.2f,
                                              "islocal", true, "easetype", iTween.EaseType.linear));
